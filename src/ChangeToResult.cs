@@ -15,7 +15,7 @@ public class ChangeToResult : MonoBehaviour
     {
         if (ChangeTrigger)
         {
-            SceneManager.LoadScene("Result");
+            SceneManager.LoadScene("ResultScene");
         }
     }
 

@@ -179,6 +179,6 @@ public class AudioClip : Object { }
 
 public class AudioSource : Component
 {
-    public List<AudioClip> played = new();
+    public List<AudioClip> played = new(); // stand-in only: read back by a host
     public void PlayOneShot(AudioClip clip) => played.Add(clip);
 }

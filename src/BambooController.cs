@@ -42,7 +42,7 @@ public class BambooController : MonoBehaviour
         // Non-breakable bamboo ignores the call and stays.
         if (isBreakable)
         {
-            GameObject obj = Instantiate(breakEffect, this.transform.position, Quaternion.identity);
+            Instantiate(breakEffect, this.transform.position, Quaternion.identity);
             Destroy(this.gameObject);
         }
     }

@@ -31,7 +31,7 @@ public class FootSensor : MonoBehaviour
         if(col.tag == "Ground")
         {
             _player.isGround = true;
-            GameObject obj = Instantiate(prefab, transform.position, Quaternion.identity);
+            Instantiate(prefab, transform.position, Quaternion.identity);
         }
     }
 
